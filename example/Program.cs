@@ -1,6 +1,5 @@
 using System;
 using System.Reflection;
-using Ixledor;
 
 namespace Ixledor.Example
 {
