@@ -108,7 +108,7 @@ namespace Ixledor
         {
             get
             {
-                return String.Format("{0}", Version.ToString());
+                return Version.ToString();
             }
         }
 
